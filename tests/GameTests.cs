@@ -81,7 +81,9 @@ public class GameTests
         Click("Card3", "Door");
         Engine.Frame(1, null);
         Assert.True(Shown("GameOver"));
+        Engine.Frame(0, KeyCode.Escape);
         Click("GameOver");
+        Assert.Equal(1, Time.timeScale);
         Assert.True(Shown("Game"));
         Assert.False(Shown("GameOver"));
     }

@@ -32,6 +32,7 @@ public class GameControl : MonoBehaviour
 
     public void LoadScene(int i)
     {
+        Time.timeScale = 1;
         SceneManager.LoadScene(i);
     }
     
